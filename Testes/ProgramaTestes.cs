@@ -53,6 +53,8 @@ namespace Testes
             finally {
                 foreach (int _Processo in processos(_Pasta))
                     Process.GetProcessById(_Processo).Kill();
+                Directory.Delete(_Origem, true);
+                Directory.Delete(_Casa, true);
             }
         }
 

@@ -19,7 +19,7 @@ namespace Microsoft.Reporting.WinForms
             var abas = new TabControl() { Dock = DockStyle.Fill };
             foreach (ReportDataSource fonte in LocalReport.DataSources) {
                 var aba = new TabPage(fonte.Name);
-                aba.Controls.Add(new DataGridView() { Dock = DockStyle.Fill, ReadOnly = true, DataSource = fonte.Value });
+                aba.Controls.Add(new DataGridView() { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, DataSource = fonte.Value });
                 abas.TabPages.Add(aba);
             }
             Controls.Add(abas);
