@@ -218,8 +218,7 @@ namespace Ideal.NET.Relatorio
                     ExtensaoDS.ReadXml(_Extensao.Elements().First().CreateReader(), XmlReadMode.IgnoreSchema);
             }
             else {
-                _Documento = new XDocument(new XElement(_Rdl + "Report", new XAttribute(XNamespace.Xmlns + "rd", _Rd), new XAttribute(XNamespace.Xmlns + "ext", _Ext),
-                    rdl("DataSets", rdl("DataSet", new XAttribute("Name", "Dados"), rdl("Query", rdl("DataSourceName", "Conexao"), rdl("CommandText", ""))))));
+                _Documento = new XDocument(new XElement(_Rdl + "Report", new XAttribute(XNamespace.Xmlns + "rd", _Rd), new XAttribute(XNamespace.Xmlns + "ext", _Ext)));
                 exemploCarregar(Exemplo ?? 0);
             }
 
