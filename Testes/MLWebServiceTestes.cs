@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using Atualizacao;
 using Xunit;
 
@@ -31,7 +33,14 @@ namespace Testes
 
         public WebRequest Create(Uri Endereco) => _Servidor.Create(Endereco);
 
-        public void Dispose() => _Servidor.Dispose();
+        public void Dispose()
+        {
+            _Servidor.Dispose();
+            // No Mono, o System.Web (HttpUtility) troca o sistema de configuração do processo; os
+            // demais testes voltam a ler o .config
+            typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
+        }
 
         private static List<Dictionary<string, object>> resultados(string Json) => MLWebService.ObjArrDicStrObj(MLWebService.ObjDicStrObj(MLWebService.JSONParaObjeto(Json))["results"]).ToList();
 
@@ -97,7 +106,8 @@ namespace Testes
             Assert.NotEqual(Token, _Credenciais["access_token"]);
             Assert.Equal("111", _Credenciais["user_id"]);
             Assert.Contains("<nNF>1234</nNF>", MLWebService.MLNFeXMLObter(_Credenciais["access_token"], null, "4002"));
-            Assert.Throws<WebException>(() => MLWebService.LoginRapido("TG-exemplo", null));
+            var _Erro = Assert.Throws<WebException>(() => MLWebService.LoginRapido("TG-exemplo", null));
+            Assert.Equal(HttpStatusCode.BadRequest, ((HttpWebResponse)_Erro.Response).StatusCode);
         }
 
         [Fact]

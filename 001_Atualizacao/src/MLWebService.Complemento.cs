@@ -35,12 +35,25 @@ namespace Atualizacao
         #region Configurações
 
         // Lidas do .config do programa que usa a biblioteca (appSettings)
-        private static string _appId => ConfigurationManager.AppSettings["MLAppId"];
-        private static string _appSecret => ConfigurationManager.AppSettings["MLAppSecret"];
-        private static long shopeePartnerId => Convert.ToInt64(ConfigurationManager.AppSettings["ShopeePartnerId"] ?? "0");
-        private static string shopeePartnerKey => ConfigurationManager.AppSettings["ShopeePartnerKey"] ?? "";
-        private static string shopeeHost => ConfigurationManager.AppSettings["ShopeeHost"];
-        private static string shopeeRedirectUrl => ConfigurationManager.AppSettings["ShopeeRedirectUrl"];
+        private static readonly string _appId;
+        private static readonly string _appSecret;
+        private static readonly long shopeePartnerId;
+        private static readonly string shopeePartnerKey;
+        private static readonly string shopeeHost;
+        private static readonly string shopeeRedirectUrl;
+
+        static MLWebService()
+        {
+            // Lidas uma vez, antes do primeiro uso do System.Web (HttpUtility): no Mono ele troca o
+            // sistema de configuração do processo, e depois disso o appSettings do programa vem vazio
+            var configuracoes = ConfigurationManager.AppSettings;
+            _appId = configuracoes["MLAppId"];
+            _appSecret = configuracoes["MLAppSecret"];
+            shopeePartnerId = Convert.ToInt64(configuracoes["ShopeePartnerId"] ?? "0");
+            shopeePartnerKey = configuracoes["ShopeePartnerKey"] ?? "";
+            shopeeHost = configuracoes["ShopeeHost"];
+            shopeeRedirectUrl = configuracoes["ShopeeRedirectUrl"];
+        }
 
         #endregion
         #region JSON
@@ -115,8 +128,8 @@ namespace Atualizacao
         /// <param name="Valor">Refresh token ou código de autorização, conforme GrantType</param>
         private static void MLLoginEfetivar(string AppId, string AppSecret, string GrantType, string Valor, ref Dictionary<string, string> Resultado)
         {
-            string parametros = "grant_type=" + GrantType + "&client_id=" + HttpUtility.UrlEncode(AppId) + "&client_secret=" + HttpUtility.UrlEncode(AppSecret)
-                + "&" + (GrantType == "refresh_token" ? "refresh_token" : "code") + "=" + HttpUtility.UrlEncode(Valor);
+            string parametros = "grant_type=" + GrantType + "&client_id=" + Uri.EscapeDataString(AppId ?? "") + "&client_secret=" + Uri.EscapeDataString(AppSecret ?? "")
+                + "&" + (GrantType == "refresh_token" ? "refresh_token" : "code") + "=" + Uri.EscapeDataString(Valor);
             string json;
             using (var cliente = MLClienteObter(null))
             {
