@@ -84,7 +84,7 @@ namespace Atualizacao
         /// <summary>
         /// Cliente da API em UTF-8 que envia o token de acesso
         /// </summary>
-        private static WebClient MLClienteObter(string AccessToken)
+        public static WebClient MLClienteObter(string AccessToken)
         {
             var cliente = new WebClient();
             cliente.Encoding = Encoding.UTF8;
@@ -126,7 +126,7 @@ namespace Atualizacao
         /// </summary>
         /// <param name="GrantType">"refresh_token" ou "authorization_code"</param>
         /// <param name="Valor">Refresh token ou código de autorização, conforme GrantType</param>
-        private static void MLLoginEfetivar(string AppId, string AppSecret, string GrantType, string Valor, ref Dictionary<string, string> Resultado)
+        public static void MLLoginEfetivar(string AppId, string AppSecret, string GrantType, string Valor, ref Dictionary<string, string> Resultado)
         {
             string parametros = "grant_type=" + GrantType + "&client_id=" + Uri.EscapeDataString(AppId ?? "") + "&client_secret=" + Uri.EscapeDataString(AppSecret ?? "")
                 + "&" + (GrantType == "refresh_token" ? "refresh_token" : "code") + "=" + Uri.EscapeDataString(Valor);

@@ -431,10 +431,10 @@ namespace Ideal.NET.Relatorio
             }
 
             // Um nome de tabela sozinho lista todas as linhas; o comando do usuário fica como foi escrito
-            bool _Tabela = Regex.IsMatch(_Comando, @"^[\w\.]+$");
-            string _SQL = _Tabela ? "select * from " + _Comando : _Comando;
+            bool _SomenteTabela = Regex.IsMatch(_Comando, @"^[\w\.]+$");
+            string _SQL = _SomenteTabela ? "select * from " + _Comando : _Comando;
             if (_Condicoes.Count > 0)
-                _SQL = (_Tabela ? _SQL : "select * from (\r\n" + _Comando + "\r\n) as Dados") + "\r\nwhere " + string.Join("\r\nand ", _Condicoes);
+                _SQL = (_SomenteTabela ? _SQL : "select * from (\r\n" + _Comando + "\r\n) as Dados") + "\r\nwhere " + string.Join("\r\nand ", _Condicoes);
             string _Saida = _SQL + _Parametros;
 
             DataSet _Dados = new DataSet();
