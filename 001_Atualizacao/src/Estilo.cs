@@ -35,17 +35,13 @@ namespace Atualizacao
 
         private static void controleTemaEscuroDefinir(Control Controle)
         {
-            // O desenho é trocado antes das cores, pois ao ser trocado ele redefine as cores da barra
-            ToolStrip _Barra = Controle as ToolStrip;
-            if (_Barra != null)
-                _Barra.Renderer = new TemaEscuroDesenho();
-
             bool _Edicao = Controle is TextBoxBase || Controle is ComboBox || Controle is ListControl;
             Controle.BackColor = _Edicao ? TemaEscuroEdicao : TemaEscuroFundo;
             Controle.ForeColor = TemaEscuroTexto;
 
-            if (_Barra != null) {
-                // A barra tem a sua própria propriedade de cor de fundo
+            if (Controle is ToolStrip _Barra) {
+                // A barra tem a sua própria propriedade de cor de fundo, que o desenho abaixo usa
+                _Barra.Renderer = new TemaEscuroDesenho();
                 _Barra.BackColor = TemaEscuroFundo;
                 foreach (ToolStripItem _Item in _Barra.Items)
                     itemTemaEscuroDefinir(_Item);

@@ -479,11 +479,19 @@ namespace Ideal.NET.Relatorio
                 _Visualizador.LocalReport.LoadReportDefinition(new StringReader(_Documento.ToString()));
                 foreach (DataTable _Tabela in Dados.Tables)
                     _Visualizador.LocalReport.DataSources.Add(new ReportDataSource(_Tabela.TableName, _Tabela));
-                _Visualizador.LocalReport.SetParameters(Filtros.Rows.Cast<DataRow>().Select((f, i) => new ReportParameter("Filtro" + (i + 1), ValorObter<string>(f["Valor"]))));
+                _Visualizador.LocalReport.SetParameters(Filtros.Rows.Cast<DataRow>().Select((f, i) => new ReportParameter(parametroNome(i), ValorObter<string>(f["Valor"]))));
                 _Tela.Controls.Add(_Visualizador);
                 _Visualizador.RefreshReport();
                 _Tela.ShowDialog();
             }
+        }
+
+        /// <summary>
+        /// Nome do parâmetro do relatório para o filtro do usuário na posição indicada
+        /// </summary>
+        private static string parametroNome(int Posicao)
+        {
+            return "Filtro" + (Posicao + 1);
         }
 
         private static XElement rdl(string Nome, params object[] Conteudo)
@@ -534,7 +542,7 @@ namespace Ideal.NET.Relatorio
 
             //Parâmetros: os valores dos filtros do usuário
             if (Filtros.Rows.Count > 0)
-                _Raiz.Add(rdl("ReportParameters", Filtros.Rows.Cast<DataRow>().Select((f, i) => rdl("ReportParameter", new XAttribute("Name", "Filtro" + (i + 1)),
+                _Raiz.Add(rdl("ReportParameters", Filtros.Rows.Cast<DataRow>().Select((f, i) => rdl("ReportParameter", new XAttribute("Name", parametroNome(i)),
                     rdl("DataType", "String"), rdl("Nullable", "true"), rdl("AllowBlank", "true"), rdl("Prompt", ValorObter<string>(f["Rotulo"]) ?? ""), rdl("Hidden", "true")))));
 
             //Colunas: as definidas, na ordem, ou todas as colunas dos dados
