@@ -91,10 +91,13 @@ namespace Testes
                 Ajuda.Telas(() => Ajuda.Chamar(_Janela, "btnLogo_Click", null, EventArgs.Empty), Arquivo: _Imagem);
                 Assert.Equal(Convert.ToBase64String(File.ReadAllBytes(_Imagem)), Ajuda.Campo<TextBox>(_Janela, "txtLogo").Text);
                 Assert.NotNull(Ajuda.Campo<Button>(_Janela, "btnLogo").BackgroundImage);
+                var _Cabecalho = Ajuda.Campo<Modelo>(_Janela, "_Relatorio").ExtensaoDS.Tables["Cabecalho"];
+                Assert.Equal(Convert.ToBase64String(File.ReadAllBytes(_Imagem)), _Cabecalho.Rows[0]["Logo"]);
 
                 var _Telas = Ajuda.Telas(() => Ajuda.Chamar(_Janela, "btnLogo_Click", null, EventArgs.Empty), Arquivo: _Grande);
                 Assert.Equal("A imagem não pode ser superior a 500KB!", _Telas.Last().Texto);
                 Assert.Equal(Convert.ToBase64String(File.ReadAllBytes(_Imagem)), Ajuda.Campo<TextBox>(_Janela, "txtLogo").Text);
+                Assert.Equal(Convert.ToBase64String(File.ReadAllBytes(_Imagem)), _Cabecalho.Rows[0]["Logo"]);
             }
         }
 

@@ -648,7 +648,7 @@ namespace Relatorio
             else {
                 // The image is kept inline as Base64 text in the logo field.
                 txtLogo.Text = Convert.ToBase64String(_ImagemDados);
-                logoImagemCarregar();
+                txtLogo_Validated(sender, e);
             }
         }
         private void mnuSalvarComo_Click(object sender, EventArgs e)
