@@ -82,7 +82,8 @@ namespace Testes
         [Fact]
         public void Report_Builder_abre_o_arquivo_salvo_e_recarrega()
         {
-            string _Arquivo = arquivoNovo();
+            string _Pasta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "v" + Guid.NewGuid().ToString("N"))).FullName;
+            string _Arquivo = Path.Combine(_Pasta, "relatorio.rdlc");
             using (var _Janela = Ajuda.Janela("arquivo=" + _Arquivo)) {
                 visualizar(_Janela);
                 Ajuda.Telas(() => Ajuda.Chamar(_Janela, "mnuSalvar_Click", null, EventArgs.Empty));
@@ -91,6 +92,14 @@ namespace Testes
                 var _Telas = Ajuda.Telas(() => Ajuda.Chamar(_Janela, "btnConstrutor_Click", null, EventArgs.Empty), "Yes");
                 Assert.Equal("O arquivo foi recarregado!", _Telas.Last().Texto);
                 Assert.True(File.GetLastWriteTime(_Arquivo).Year > 2000);
+
+                // Se a gravação falha, o construtor não abre e a edição não se perde ao recarregar
+                Ajuda.Campo<TextBox>(_Janela, "txtTitulo").Text = "Editado";
+                Ajuda.Chamar(_Janela, "txtTitulo_Validated", null, EventArgs.Empty);
+                Directory.Delete(_Pasta, true);
+                _Telas = Ajuda.Telas(() => Ajuda.Chamar(_Janela, "btnConstrutor_Click", null, EventArgs.Empty), "Yes");
+                Assert.StartsWith("Ocorreu um erro", _Telas.Last().Texto);
+                Assert.Equal("Editado", Ajuda.Campo<TextBox>(_Janela, "txtTitulo").Text);
             }
         }
 

@@ -292,7 +292,8 @@ namespace Relatorio
         /// <summary>
         /// Salvar o relatório no arquivo
         /// </summary>
-        private void salvar(bool AvisoIgnorar = false, bool SalvarComo = false)
+        /// <returns>Se o relatório foi salvo</returns>
+        private bool salvar(bool AvisoIgnorar = false, bool SalvarComo = false)
         {
             this.Validate();
 
@@ -305,7 +306,7 @@ namespace Relatorio
 
                 DialogResult _Resultado = _Dialogo.ShowDialog();
                 if (!(_Resultado == DialogResult.OK))
-                    return;
+                    return false;
 
                 // Set through the property so the title bar shows the new name.
                 Arquivo = _Dialogo.FileName;
@@ -322,9 +323,11 @@ namespace Relatorio
                 // Saving can change the structure state, which decides whether the builder button
                 // is enabled.
                 estruturaIndicarHabilitarEdicaoExterna();
+                return true;
             }
             catch (Exception ex) {
                 Util.ErroExibir(null, ex);
+                return false;
             }
         }
         #endregion
@@ -506,8 +509,9 @@ namespace Relatorio
 
             Cursor.Current = Cursors.WaitCursor;
 
-            //Salvar
-            salvar(true);
+            //Salvar; se não foi salvo, o construtor não abre o arquivo antigo
+            if (!salvar(true))
+                return;
             //Abrir o construtor
             if (string.IsNullOrEmpty(Arquivo))
                 return;
@@ -519,6 +523,7 @@ namespace Relatorio
                 // Blocks this window until the external builder exits, so the file it edited can
                 // be reloaded.
                 _Processo.WaitForExit();
+                _Processo.Dispose();
                 //Recarregar o arquivo
                 arquivoAbrir(Arquivo);
                 Util.MensagemExibir("O arquivo foi recarregado!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, this);
@@ -605,13 +610,16 @@ namespace Relatorio
         {
             fonteAlterar(txtTitulo);
         }
+        /// <summary>
+        /// Fontes das caixas do cabeçalho (padrão e SQL), criadas uma só vez
+        /// </summary>
+        private readonly System.Drawing.Font _FontePadrao = new System.Drawing.Font("Tahoma", 8f);
+        private readonly System.Drawing.Font _FontePara = new System.Drawing.Font("Consolas", 10f);
         private void fonteAlterar(TextBox Caixa)
         {
             // Text that starts with "select" is shown in a monospaced font, the same style as the
             // command box.
             bool _ParaSQL = Caixa.Text.ToLower().Trim().StartsWith("select");
-            System.Drawing.Font _FontePadrao = new System.Drawing.Font("Tahoma", 8f);
-            System.Drawing.Font _FontePara = new System.Drawing.Font("Consolas", 10f);
             if (_ParaSQL && Caixa.Font != _FontePara) {
                 Caixa.Font = _FontePara;
             }
