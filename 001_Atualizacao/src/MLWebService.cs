@@ -421,19 +421,17 @@ namespace Atualizacao
             return sign;
         }
 
-        private static string shopeeAssinaturaPadraoObter(long shopeePartnerId, string path, string access_token, string shop_id)
+        private static string shopeeAssinaturaPadraoObter(long shopeePartnerId, string path, string access_token, string shop_id, long millis)
         {
-            var millis = shopeeTimeStampObter();
             string tmp_base_string = String.Format("{0}{1}{2}{3}{4}", shopeePartnerId, (path), millis, access_token, shop_id);
             var sign = shopeeAssinaturaObter(tmp_base_string);
             return sign;
         }
 
-        private static string shopeeUrlPadraoObter(string shopeeHost, string path, long shopeePartnerId, string access_token, string shop_id, string sign)
+        private static string shopeeUrlPadraoObter(string shopeeHost, string path, long shopeePartnerId, string access_token, string shop_id, string sign, long timestamp)
         {
-            // This timestamp is taken separately from the one used for the signature, so both must
-            // fall in the same second to match.
-            long timestamp = shopeeTimeStampObter();
+            // The timestamp is the one that was signed (shopeeAssinaturaPadraoObter), so the URL
+            // carries exactly the signed value.
             var fullLink = String.Format("{0}{1}?partner_id={2}&timestamp={3}&access_token={4}&shop_id={5}&sign={6}",
                     shopeeHost, path, shopeePartnerId, timestamp, access_token, shop_id, sign);
             return fullLink;
