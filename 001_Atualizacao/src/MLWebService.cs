@@ -40,7 +40,7 @@ namespace Atualizacao
                     // Converted to UTC before formatting because the format writes a fixed -00:00
                     // offset.
                     string i = ((DateTime)Inicio).ToUniversalTime().ToString(dtFormat);
-                    link += "&order." + "date" + "_" + DataTipo + ".from=" + i;
+                    link += "&order.date_" + DataTipo + ".from=" + i;
                 }
                 if (Fim != null)
                 {
@@ -48,7 +48,7 @@ namespace Atualizacao
                     // day fall inside the range, e.g. Fim 10th gives a bound of the 11th at the
                     // same time of day.
                     string f = ((DateTime)Fim).AddDays(1).ToUniversalTime().ToString(dtFormat);
-                    link += "&order." + "date" + "_" + DataTipo + ".to=" + f;
+                    link += "&order.date_" + DataTipo + ".to=" + f;
                 }
                 if (!string.IsNullOrWhiteSpace(Situacao))
                     link += "&order.status=" + Situacao;
@@ -133,7 +133,7 @@ namespace Atualizacao
                         pedidoDic = ObjDicStrObj(JSONParaObjeto(pedidoJson));
                     }
                     else
-                        pedidoDic = ObjDicStrObj(pedido);
+                        pedidoDic = pedido;
                     var existeOutroPedidoDoMesmoPack = false;
                     for (var x = 0; x < pedidos.Count; x++)
                     {
@@ -228,8 +228,7 @@ namespace Atualizacao
             string pedidoId = pedidoDic["id"].ToString();
             if (DadosFaturamentoCompletar)
             {
-                string pedidoFaturamentoJson;
-                pedidoFaturamentoJson = Faturamento != null ? ObjetoParaJSON(Faturamento) : PedidoFaturamentoObter(AccessToken, pedidoId);
+                string pedidoFaturamentoJson = Faturamento != null ? ObjetoParaJSON(Faturamento) : PedidoFaturamentoObter(AccessToken, pedidoId);
                 var billingInfoDic = (Dictionary<string, object>)JSONParaObjeto(pedidoFaturamentoJson);
                 pedidoDic["billing_info"] = billingInfoDic;
 
@@ -267,8 +266,7 @@ namespace Atualizacao
                 var entregaId = (((Dictionary<string, object>)pedidoDic["shipping"])["id"] ?? "").ToString();
                 if (!string.IsNullOrWhiteSpace(entregaId))
                 {
-                    string entregaJson;
-                    entregaJson = Entrega != null ? ObjetoParaJSON(Entrega) : EntregaProcessar(AccessToken, entregaId, EntregaAcao.EntregaConsultar);
+                    string entregaJson = Entrega != null ? ObjetoParaJSON(Entrega) : EntregaProcessar(AccessToken, entregaId, EntregaAcao.EntregaConsultar);
                     var entregaDic = (Dictionary<string, object>)JSONParaObjeto(entregaJson);
                     {
                         pedidoDic["shipping"] = entregaDic;
@@ -277,8 +275,7 @@ namespace Atualizacao
             }
             if (NotasCompletar)
             {
-                string pedidoNotasJson;
-                pedidoNotasJson = Notas != null ? ObjetoParaJSON(Notas) : NotasObter(AccessToken, pedidoId);
+                string pedidoNotasJson = Notas != null ? ObjetoParaJSON(Notas) : NotasObter(AccessToken, pedidoId);
                 var notesObj = JSONParaObjeto(pedidoNotasJson);
                 pedidoDic["notes"] = notesObj;
             }
@@ -288,29 +285,27 @@ namespace Atualizacao
         {
             var usuario = usuarioObter(AccessToken);
 
-            dynamic userId = usuario["id"];
+            var userId = usuario["id"];
 
             string link;
 
             if (!string.IsNullOrEmpty(PedidoId))
                 link = $"https://api.mercadolibre.com/users/{userId}/invoices/orders/{PedidoId}";
             else
-                link = $"https://api.mercadolibre.com/users/{userId}/invoices/shipments/{EntregaId}"; ;
+                link = $"https://api.mercadolibre.com/users/{userId}/invoices/shipments/{EntregaId}";
 
             using (var cliente = MLClienteObter(AccessToken))
             {
-                string invoice_souse = cliente.DownloadString(link);
-                dynamic invoice_souseDic = JSONParaObjeto(invoice_souse);
+                string invoiceJson = cliente.DownloadString(link);
+                dynamic invoiceDic = JSONParaObjeto(invoiceJson);
 
                 // xml_location is a path relative to the API host, so the host is prefixed.
-                dynamic xmlSource = "https://api.mercadolibre.com" + invoice_souseDic["attributes"]["xml_location"];
+                string xmlSource = "https://api.mercadolibre.com" + invoiceDic["attributes"]["xml_location"];
 
                 // The XML is read with the system default encoding rather than the client's
                 // earlier setting.
                 cliente.Encoding = Encoding.Default;
-                dynamic invoiceXML = cliente.DownloadString(xmlSource);
-
-                return (string)invoiceXML;
+                return cliente.DownloadString(xmlSource);
             }
         }
 
@@ -320,14 +315,13 @@ namespace Atualizacao
         /// </summary>
         public static string EntregaProcessar(string AccessToken, string ShipmentId, EntregaAcao Acao = EntregaAcao.NFeConsultar, string NFeConteudo = null, string InvoiceId = null)
         {
-            string shipmentId = ShipmentId;
             string invoiceId = InvoiceId;
 
             string link = null;
             if (Acao == EntregaAcao.EntregaConsultar)
-                link = "https://api.mercadolibre.com/shipments/" + shipmentId;
+                link = "https://api.mercadolibre.com/shipments/" + ShipmentId;
             else if (Acao == EntregaAcao.NFeConsultar || Acao == EntregaAcao.NFeInserir)
-                link = "https://api.mercadolibre.com/shipments/" + shipmentId + "/invoice_data?siteId=MLB";
+                link = "https://api.mercadolibre.com/shipments/" + ShipmentId + "/invoice_data?siteId=MLB";
             else if (Acao == EntregaAcao.NFeAtualizar)
                 link = "https://api.mercadolibre.com/shipment_invoice/" + invoiceId + "?siteId=MLB";
             else
@@ -390,21 +384,19 @@ namespace Atualizacao
         /// </summary>
         private static long shopeeTimeStampObter(DateTime? momento = null)
         {
-            var timestamp = new DateTimeOffset((momento == null ? DateTime.Now : (DateTime)momento)).ToUnixTimeSeconds();
-            return timestamp;
+            return new DateTimeOffset(momento ?? DateTime.Now).ToUnixTimeSeconds();
         }
 
         /// <summary>
         /// Signs partner id, path and timestamp, returning the signature with the same timestamp so
         /// the URL carries exactly the value that was signed.
         /// </summary>
-        private static Tuple<string, long> shoppeAssinaturaTimeSpanObter(string path)
+        private static Tuple<string, long> shopeeAssinaturaTimeStampObter(string path)
         {
-            var millis = shopeeTimeStampObter();
-            var partnerId = shopeePartnerId;
-            var tmp_string = $"{partnerId}{path}{millis}";
+            var timestamp = shopeeTimeStampObter();
+            var tmp_string = $"{shopeePartnerId}{path}{timestamp}";
             var sign = shopeeAssinaturaObter(tmp_string);
-            return new Tuple<string, long>(sign, millis);
+            return new Tuple<string, long>(sign, timestamp);
         }
 
         private static string shopeeAssinaturaObter(string tmp_base_string)
@@ -421,9 +413,9 @@ namespace Atualizacao
             return sign;
         }
 
-        private static string shopeeAssinaturaPadraoObter(long shopeePartnerId, string path, string access_token, string shop_id, long millis)
+        private static string shopeeAssinaturaPadraoObter(long shopeePartnerId, string path, string access_token, string shop_id, long timestamp)
         {
-            string tmp_base_string = String.Format("{0}{1}{2}{3}{4}", shopeePartnerId, (path), millis, access_token, shop_id);
+            string tmp_base_string = String.Format("{0}{1}{2}{3}{4}", shopeePartnerId, path, timestamp, access_token, shop_id);
             var sign = shopeeAssinaturaObter(tmp_base_string);
             return sign;
         }
@@ -440,7 +432,7 @@ namespace Atualizacao
         private static Tuple<string, string> shopeeLoginURLObter()
         {
             string path = "/api/v2/shop/auth_partner";
-            var temp = shoppeAssinaturaTimeSpanObter(path);
+            var temp = shopeeAssinaturaTimeStampObter(path);
             string sign = temp.Item1;
             long timestamp = temp.Item2;
             string redirectUrl = shopeeHost + path + "?partner_id=" + shopeePartnerId + "&timestamp=" + timestamp + "&sign=" + sign + "&redirect=" + shopeeRedirectUrl;
@@ -461,24 +453,22 @@ namespace Atualizacao
                 var shop_id = parametros["shop_id"];
 
                 string path = "/api/v2/auth/token/get";
-                var temp2 = shoppeAssinaturaTimeSpanObter(path);
+                var temp2 = shopeeAssinaturaTimeStampObter(path);
                 string sign2 = temp2.Item1;
                 long timestamp = temp2.Item2;
 
-                var linkObterAccessToken_1 = shopeeHost + path + "?partner_id=" + shopeePartnerId + "&timestamp=" + timestamp + "&sign=" + sign2;
+                var linkObterAccessToken = shopeeHost + path + "?partner_id=" + shopeePartnerId + "&timestamp=" + timestamp + "&sign=" + sign2;
                 // shop_id and partner_id are written as JSON numbers and code as a string.
                 string parm = "{\"shop_id\":" + shop_id + ",\"code\":\"" + code + "\",\"partner_id\": " + shopeePartnerId.ToString() + "}";
-                var webClient = new WebClient();
-                webClient.Encoding = Encoding.UTF8;
-                using (var cliente = webClient)
+                using (var cliente = new WebClient() { Encoding = Encoding.UTF8 })
                 {
-                    parm = cliente.UploadString(linkObterAccessToken_1, "POST", parm);
+                    parm = cliente.UploadString(linkObterAccessToken, "POST", parm);
                 }
-                var resultado3 = ObjDicStrObj(JSONParaObjeto(parm)).ToDictionary(a => a.Key, a => a.Value.ToString());
+                var resultado = ObjDicStrObj(JSONParaObjeto(parm)).ToDictionary(a => a.Key, a => a.Value.ToString());
                 // The redirect parameters are merged over the token response, so on a key clash
                 // the redirect value wins.
-                parametros.ToList().ForEach(ite => resultado3[ite.Key] = ite.Value);
-                ParametrosRetornou?.Invoke(e, resultado3);
+                parametros.ToList().ForEach(ite => resultado[ite.Key] = ite.Value);
+                ParametrosRetornou?.Invoke(e, resultado);
             }
             );
         }
