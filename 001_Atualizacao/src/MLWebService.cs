@@ -401,12 +401,12 @@ namespace Atualizacao
 
         private static string shopeeAssinaturaObter(string tmp_base_string)
         {
-            var base_string = Encoding.UTF8.GetBytes(tmp_base_string);
+            var base_bytes = Encoding.UTF8.GetBytes(tmp_base_string);
             var key = Encoding.UTF8.GetBytes(shopeePartnerKey);
             string sign = null;
             using (var hmac = new HMACSHA256(key))
             {            // the 'using' will call Dispose on your object
-                var hash = hmac.ComputeHash(base_string);
+                var hash = hmac.ComputeHash(base_bytes);
                 // Lower-case hex of the HMAC-SHA256 digest, two characters per byte, 64 in all.
                 sign = string.Join("", Array.ConvertAll(hash, x => x.ToString("x2")));
             }
@@ -435,17 +435,17 @@ namespace Atualizacao
             var temp = shopeeAssinaturaTimeStampObter(path);
             string sign = temp.Item1;
             long timestamp = temp.Item2;
-            string redirectUrl = shopeeHost + path + "?partner_id=" + shopeePartnerId + "&timestamp=" + timestamp + "&sign=" + sign + "&redirect=" + shopeeRedirectUrl;
+            string loginUrl = shopeeHost + path + "?partner_id=" + shopeePartnerId + "&timestamp=" + timestamp + "&sign=" + sign + "&redirect=" + shopeeRedirectUrl;
             // The signature is returned alongside the URL for the caller.
-            return new Tuple<string, string>(redirectUrl, sign);
+            return new Tuple<string, string>(loginUrl, sign);
         }
 
         public static void ShopeeLoginExibir(EventHandler<Dictionary<string, string>> ParametrosRetornou)
         {
             var temp = shopeeLoginURLObter();
-            var redirectUrl = temp.Item1;
+            var loginUrl = temp.Item1;
             var sign = temp.Item2;
-            loginExibir(redirectUrl, (e, parametros) =>
+            loginExibir(loginUrl, (e, parametros) =>
             {
                 // The redirect parameters are expected to contain code and shop_id; a missing key
                 // throws here.
