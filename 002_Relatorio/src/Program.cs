@@ -21,24 +21,22 @@ namespace Relatorio
             // falls through and runs normally.
             if (!Debugger.IsAttached && (args == null || args.Length == 0))
             {
-                bool instalar = Instalar();
-                if (instalar)
+                if (Instalar())
                     return;
             }
 
             // With no arguments this is still reached, so ProgramaArgumentosExtrair receives an
             // empty array.
-            var obj = Atualizacao.Util.ProgramaArgumentosExtrair(args);
+            var argumentos = Atualizacao.Util.ProgramaArgumentosExtrair(args);
 
-            Application.Run(new frmPrincipal(obj));
+            Application.Run(new frmPrincipal(argumentos));
         }
 
         public static bool Instalar()
         {
             var mascaras = new string[] { "*.dll" };
             var atalhos = new List<Atualizacao.Instalacao.Atalho>() { new Atualizacao.Instalacao.Atalho() };
-            bool ok = Atualizacao.Instalacao.Instalar("Relatorio", mascaras, "relatorio.zip", atalhos, null, true, 0);
-            return ok;
+            return Atualizacao.Instalacao.Instalar("Relatorio", mascaras, "relatorio.zip", atalhos, null, true, 0);
         }
     }
 }

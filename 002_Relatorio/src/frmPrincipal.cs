@@ -71,9 +71,9 @@ namespace Relatorio
                 // A lone quote character is treated the same as no solucao argument.
                 if (!string.IsNullOrEmpty(solucao) && solucao != "\"") {
                     Clipboard.SetText(solucao);
-                    string _PC = File.ReadAllText(solucao, System.Text.Encoding.UTF8);
+                    string _Conteudo = File.ReadAllText(solucao, System.Text.Encoding.UTF8);
 
-                    byte[] _ByteArray = System.Text.Encoding.UTF8.GetBytes(_PC);
+                    byte[] _ByteArray = System.Text.Encoding.UTF8.GetBytes(_Conteudo);
                     MemoryStream _Ms = new MemoryStream(_ByteArray);
                     System.Xml.XmlDocument _Xml = new System.Xml.XmlDocument();
                     // Without a resolver, external resources named in the XML are not fetched
@@ -383,7 +383,7 @@ namespace Relatorio
             foreach (DataGridViewRow _Linha in grdUsuarioFiltro.Rows) {
                 DataRowView _Item = (DataRowView)_Linha.DataBoundItem;
                 // A DBNull in Leitura leaves the row editable. Only an explicit true locks it.
-                _Linha.ReadOnly = _Item.Row["Leitura"] != DBNull.Value && (bool?)_Item.Row["Leitura"] == true;
+                _Linha.ReadOnly = _Item.Row["Leitura"] != DBNull.Value && (bool)_Item.Row["Leitura"];
             }
 
             // Old results no longer match the new filters.
@@ -614,14 +614,14 @@ namespace Relatorio
         /// Fontes das caixas do cabeçalho (padrão e SQL), criadas uma só vez
         /// </summary>
         private readonly System.Drawing.Font _FontePadrao = new System.Drawing.Font("Tahoma", 8f);
-        private readonly System.Drawing.Font _FontePara = new System.Drawing.Font("Consolas", 10f);
+        private readonly System.Drawing.Font _FonteSQL = new System.Drawing.Font("Consolas", 10f);
         private void fonteAlterar(TextBox Caixa)
         {
             // Text that starts with "select" is shown in a monospaced font, the same style as the
             // command box.
             bool _ParaSQL = Caixa.Text.ToLower().Trim().StartsWith("select");
-            if (_ParaSQL && Caixa.Font != _FontePara) {
-                Caixa.Font = _FontePara;
+            if (_ParaSQL && Caixa.Font != _FonteSQL) {
+                Caixa.Font = _FonteSQL;
             }
             else if (!_ParaSQL && Caixa.Font != _FontePadrao) {
                 Caixa.Font = _FontePadrao;
