@@ -513,9 +513,6 @@ namespace Relatorio
             if (!salvar(true))
                 return;
             //Abrir o construtor
-            if (string.IsNullOrEmpty(Arquivo))
-                return;
-
             string _ExecutavelOuErro = Relatorio.ReportBuilder20CaminhoOuAlerta();
             if (!string.IsNullOrEmpty(_ExecutavelOuErro)) {
                 ProcessStartInfo _Info = new ProcessStartInfo(_ExecutavelOuErro, Arquivo);
